@@ -115,6 +115,8 @@ public class CarsView : ViewMono<CarsViewPresenter>
 
 	public void ShowCar(string carName)
 	{
+		DestroyCar();
+		CurrCarObj = Instantiate(Resources.Load(carName), CarPos.position, CarPos.rotation) as GameObject;
 	}
 
 

@@ -52,6 +52,7 @@ public class GameData
 	public static float[][] carSpeed = new float[][] { car0MaxSpeed, car1MaxSpeed, car2MaxSpeed, car3MaxSpeed };
 	public static float[][] carBrake = new float[][] { car0Brake, car1Brake, car2Brake, car3Brake };
 	public static float[][] carFuel = new float[][] { car0Fuel, car1Fuel, car2Fuel, car3Fuel };
+	public static float[][] carAcc = new float[][] { car0Acc, car1Acc, car2Acc, car3Acc };
 	/// <summary>
 	/// One price per car.
 	/// </summary>

@@ -93,7 +93,7 @@ public class GameMgr
 
 		// Fuel drops by one unit per second of game time and can end slightly below zero on the
 		// last frame.
-		if (useFull && lineCarControl.Fuel > 0)
+		if (lineCarControl.useFull && lineCarControl.Fuel > 0)
 		{
 			lineCarControl.Fuel -= Time.deltaTime;
 

@@ -39,6 +39,7 @@ public class SpawnParent : MonoBehaviour {
 				highSpeedTime += Time.deltaTime;
 				if (highSpeedTime > 3)
 				{
+					CreatePoliceCar();
 				}
 			}else
 			{

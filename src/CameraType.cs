@@ -1,0 +1,4 @@
+public enum CameraType
+{
+	Left, Right, Center, Back, Forward
+}
