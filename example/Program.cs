@@ -312,13 +312,13 @@ public static class Program
 	/// <summary>
 	/// Sets a serialized field, as Unity's scene loading does.
 	/// </summary>
-	static void Set(object target, string field, object value)
+	static void Set(object target, string name, object value)
 	{
-		Type type = target.GetType();
-		while (type.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) == null)
+		FieldInfo field = null;
+		for (Type type = target.GetType(); field == null; type = type.BaseType)
 		{
-			type = type.BaseType;
+			field = type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 		}
-		type.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
+		field.SetValue(target, value);
 	}
 }

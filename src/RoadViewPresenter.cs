@@ -7,7 +7,7 @@ public enum RoadViewEvent
 }
 
 /// <summary>
-/// The road picker. Road 2 is open once ROAD2_LOCKED is 1.
+/// The road picker. Road 2 is open once ROAD2_LOCKED is nonzero, as RoadView reads it.
 /// </summary>
 public class RoadViewPresenter : SingleMono<RoadViewPresenter>
 {
@@ -57,7 +57,7 @@ public class RoadViewPresenter : SingleMono<RoadViewPresenter>
 				Pick("map1");
 				break;
 			case RoadViewEvent.Road2:
-				if (PlayerPrefs.GetInt("ROAD2_LOCKED", 0) == 1)
+				if (PlayerPrefs.GetInt("ROAD2_LOCKED", 0) != 0)
 				{
 					Pick("map2");
 				}
