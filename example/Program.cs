@@ -47,6 +47,7 @@ public static class Program
 			}
 			Asset("CarPolice", "Police").AddComponent<CarPolice>();
 			Resources.Add(new AudioClip { name = "shache" });
+			Resources.Add(new AudioClip { name = "horn" });
 		}
 		SceneManager.LoadScene("Garage");
 		Engine.Frame(FrameTime);

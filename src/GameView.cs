@@ -89,7 +89,7 @@ public class GameView : ViewMono<GameViewPresenter>
 			case"btnHorn":
 				if (OnSendMessage != null)
 				{
-					OnSendMessage(GameViewEvent.Pause.ToString(), b);
+					OnSendMessage(GameViewEvent.Horn.ToString(), b);
 				}
 			break;
 			// Pause is sent on both press and release, with the pressed state as the value.

@@ -2,11 +2,11 @@ using UnityEngine;
 
 public enum GameViewEvent
 {
-	Left, Right, Full, Brake, Throttle, Pause, NextCam, Retry, ToggleReversing
+	Left, Right, Full, Brake, Throttle, Horn, Pause, NextCam, Retry, ToggleReversing
 }
 
 /// <summary>
-/// The race's controls: pedals, steering, boost, cameras, pause and retry.
+/// The race's controls: pedals, steering, boost, horn, cameras, pause and retry.
 /// </summary>
 public class GameViewPresenter : SingleMono<GameViewPresenter>
 {
@@ -63,6 +63,12 @@ public class GameViewPresenter : SingleMono<GameViewPresenter>
 				break;
 			case GameViewEvent.Full:
 				GameMgr.Instance.CarFull((bool)o);
+				break;
+			case GameViewEvent.Horn:
+				if ((bool)o)
+				{
+					SoundManager.Instance.PlayAudio("horn");
+				}
 				break;
 			case GameViewEvent.Pause:
 				// Sent on press, release and click alike.

@@ -16,13 +16,17 @@ public class PanelTests : Host
 	}
 
 	[Fact]
-	public void PauseStopsTheRaceAndResumeStartsItAgain()
+	public void TheHornSoundsAndPauseStopsTheRaceAndResumeStartsItAgain()
 	{
 		LineCarControl car = Race();
-		Run("press btnThrottleW", "click btnPause", "run 20");
-		Assert.Equal(0, car.CurrentSpeed);
+		Run("press btnThrottleW", "click btnHorn", "run 20");
+		float speed = car.CurrentSpeed;
+		Assert.True(speed > 0);
+		Assert.Equal("horn", SoundManager.Instance.GetComponent<AudioSource>().clip.name);
+		Run("click btnPause", "run 20");
+		Assert.Equal(speed, car.CurrentSpeed);
 		Run("click btnResume", "run 20");
-		Assert.True(car.CurrentSpeed > 0);
+		Assert.True(car.CurrentSpeed > speed);
 	}
 
 	[Fact]
