@@ -3,7 +3,7 @@ using UnityEngine;
 public class GameData
 {
 	/// <summary>
-	/// Must match the default coin count in Player's constructor.
+	/// The coin count Player starts with when nothing is saved.
 	/// </summary>
 	public const int defaultCoins = 50000;
     public const int priceOfRoad2 = 20000;

@@ -23,8 +23,8 @@ public class Player
 
 	public Player()
 	{
-		// With nothing saved, coins start at 50000, the same value as GameData.defaultCoins.
-		coins = PlayerPrefs.GetInt (STR_COINS, 50000);
+		// With nothing saved, coins start at GameData.defaultCoins.
+		coins = PlayerPrefs.GetInt (STR_COINS, GameData.defaultCoins);
 		Score = PlayerPrefs.GetInt (STR_SCORES, 0);
 	}
 

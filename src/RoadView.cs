@@ -57,12 +57,12 @@ public class RoadView : ViewMono<RoadViewPresenter>
     }
 
     /// <summary>
-    /// The price shown is fixed at 20000. The buy button stays visible while ROAD2_LOCKED reads 0,
+    /// The price shown is GameData.priceOfRoad2. The buy button stays visible while ROAD2_LOCKED reads 0,
     /// which includes a missing key, so only a stored nonzero value hides it.
     /// </summary>
     public void ShowBuyRoad2()
     {
-        UpdateText("txtRoadCoin2", 20000);
+        UpdateText("txtRoadCoin2", GameData.priceOfRoad2);
         int locked = PlayerPrefs.GetInt("ROAD2_LOCKED", 0);
         SetButtonActive("btnBuyRoad2", locked == 0);
     }
