@@ -60,7 +60,7 @@ public class SpawnParent : MonoBehaviour {
 	{
 		if (null == policeCarObj)
 		{
-			policeCarObj = Instantiate(prefabPoliceCar, play.transform.position - new Vector3(0, 0, 30), play.transform.rotation) as GameObject;
+			policeCarObj = Instantiate(prefabPoliceCar, play.transform.position - new Vector3(0, 0, 30), play.transform.rotation);
 			policeCarObj.GetComponent<CarPolice>().init(startPoint);
 		}else
 		{

@@ -50,13 +50,11 @@ public class ViewMono<Mediator> : MonoBehaviour where Mediator : MonoBehaviour
                 {
                     Debug.LogError(" Button has key:"+b.name);
                 }
-                // Each listener captures its own button.
-                Button btn = b;
                 b.onClick.AddListener(delegate
                 {
-                    HandButton(btn.gameObject);
+                    HandButton(b.gameObject);
                 });
-                ButtonDict.Add(b.name, btn);
+                ButtonDict.Add(b.name, b);
             }
         }
     }
@@ -67,8 +65,7 @@ public class ViewMono<Mediator> : MonoBehaviour where Mediator : MonoBehaviour
     {
         if (ButtonDict.ContainsKey(key))
         {
-            Button btn = ButtonDict[key];
-            return btn;
+            return ButtonDict[key];
 
         }
         return null;
@@ -135,8 +132,7 @@ public class ViewMono<Mediator> : MonoBehaviour where Mediator : MonoBehaviour
     {
         if (ButtonDict.ContainsKey(key))
         {
-            Button btn = ButtonDict[key];
-            btn.interactable = flag;
+            ButtonDict[key].interactable = flag;
         }
     }
 
@@ -144,8 +140,7 @@ public class ViewMono<Mediator> : MonoBehaviour where Mediator : MonoBehaviour
     {
         if (ButtonDict.ContainsKey(key))
         {
-            Button btn = ButtonDict[key];
-            btn.gameObject.SetActive(flag);
+            ButtonDict[key].gameObject.SetActive(flag);
         }
     }
 
@@ -153,8 +148,7 @@ public class ViewMono<Mediator> : MonoBehaviour where Mediator : MonoBehaviour
     {
         if (ImgDict.ContainsKey(key))
         {
-            Image img = ImgDict[key];
-            img.gameObject.SetActive(flag);
+            ImgDict[key].gameObject.SetActive(flag);
         }
     }
 
@@ -179,8 +173,7 @@ public class ViewMono<Mediator> : MonoBehaviour where Mediator : MonoBehaviour
 
         if (ImgDict.ContainsKey(key))
         {
-            Image img = ImgDict[key];
-            return img;
+            return ImgDict[key];
         }
         return null;
     }
