@@ -9,13 +9,13 @@ public class GameData
     public const int priceOfRoad2 = 20000;
 
     //~~~~~~~~~~~~~~color~~~~~~~~~~~~~
-    static Color car0Cloro = new Color(1, 0, 0, 1); // red
+    static Color car0Color0 = new Color(1, 0, 0, 1); // red
 	/// <summary>
 	/// Colour channels are RGBA in the 0–1 range.
 	/// </summary>
-	static Color car0Clor1 = new Color(1, 0.851f, 0.000f, 1); // yellow
-	static Color car0Clor2 = new Color(1, 1, 1, 1); // white
-	static Color car0Clor3 = new Color(0.153f, 0.3843f, 0.9411f, 1); // blue
+	static Color car0Color1 = new Color(1, 0.851f, 0.000f, 1); // yellow
+	static Color car0Color2 = new Color(1, 1, 1, 1); // white
+	static Color car0Color3 = new Color(0.153f, 0.3843f, 0.9411f, 1); // blue
 	//~~~~~~~~~~~~~color~~~~~~~~~~~~~
 	//~~~~~~~~~~~~~speed~~~~~~~~~~~~~
 	static float[] car0MaxSpeed = new float[] { 150, 170, 190, 220 };
@@ -60,5 +60,5 @@ public class GameData
 	/// <summary>
 	/// Four colours, one per entry of the stat rows.
 	/// </summary>
-	public static Color[] carColors = new Color[] { car0Cloro, car0Clor1, car0Clor2, car0Clor3 };
+	public static Color[] carColors = new Color[] { car0Color0, car0Color1, car0Color2, car0Color3 };
 }

@@ -208,7 +208,7 @@ public class GameMgr
 		}
 	}
 
-	public void CotinueGame()
+	public void ContinueGame()
 	{
 		Time.timeScale = 1;
 

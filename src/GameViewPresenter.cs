@@ -22,7 +22,7 @@ public class GameViewPresenter : SingleMono<GameViewPresenter>
 
 	void Start()
 	{
-		view.SetMissonNumber(PlayerManager.Instance.player.level);
+		view.SetMissionNumber(PlayerManager.Instance.player.level);
 		SwitchCam(currentCam);
 	}
 

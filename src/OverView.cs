@@ -94,11 +94,11 @@ public class OverView : ViewMono<OverViewPresenter>
 
    
 
-    public void UpdateOverInfo(Sprite sp, int score, int coins,int hightScore)
+    public void UpdateOverInfo(Sprite sp, int score, int coins,int highScore)
     {
         ImgDict["imgCar"].sprite = sp;
         TextDict["txtScore"].text = score + "";
         TextDict["txtCoins"].text = coins + "";
-        TextDict["txtHightScore"].text = hightScore + "";
+        TextDict["txtHightScore"].text = highScore + "";
     }
 }

@@ -25,9 +25,9 @@ public class OverViewPresenter : SingleMono<OverViewPresenter>
 		view.ShowPanel();
 	}
 
-	public void UpdateOverInfo(Sprite sp, int score, int coins, int hightScore)
+	public void UpdateOverInfo(Sprite sp, int score, int coins, int highScore)
 	{
-		view.UpdateOverInfo(sp, score, coins, hightScore);
+		view.UpdateOverInfo(sp, score, coins, highScore);
 	}
 
 	void OnMessage(string v, object o)
@@ -41,7 +41,7 @@ public class OverViewPresenter : SingleMono<OverViewPresenter>
 				Mad.Instance.ShowRewardedVideo(() =>
 				{
 					view.HidePanel();
-					GameMgr.Instance.CotinueGame();
+					GameMgr.Instance.ContinueGame();
 				});
 				break;
 			case OverViewEvent.Rank:

@@ -131,7 +131,7 @@ public class PauseView : ViewMono<PauseViewPresenter>
     /// <summary>
     /// This selects the tilt image.
     /// </summary>
-    public void SelTile()
+    public void SelTilt()
     {
         imgButton.overrideSprite = sprOnOff[1];
         imgTilt.overrideSprite = sprOnOff[0];

@@ -39,7 +39,7 @@ public class PauseViewPresenter : SingleMono<PauseViewPresenter>
 		SetManager setManager = SetManager.Instance;
 		if (setManager.Control == SetManager.CONTROL_TILT)
 		{
-			view.SelTile();
+			view.SelTilt();
 		}
 		else if (setManager.Control == SetManager.CONTROL_WHEEL)
 		{

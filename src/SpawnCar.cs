@@ -6,7 +6,7 @@ public class SpawnCar : MonoBehaviour {
 	private float timer;
 	private float restime;
 	private bool can = true;
-	private int[] strs = new int[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 };
+	private int[] aiCarIds = new int[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 };
 	List<GameObject> aiList = new List<GameObject>();
 	void Start () {
 	restime = Random.Range(1.5f, 3.5f);
@@ -21,8 +21,8 @@ public class SpawnCar : MonoBehaviour {
 						// reached, so the next try waits a full interval.
 						if (PoolManager.Instance.carAIactive.Count<60)
 						{
-							int r = Random.Range(0, strs.Length);
-							GameObject car = PoolManager.Instance.GetObject("CarAI"+ strs[r],true);
+							int r = Random.Range(0, aiCarIds.Length);
+							GameObject car = PoolManager.Instance.GetObject("CarAI"+ aiCarIds[r],true);
 							car.transform.position = transform.position;
 							car.transform.rotation = transform.rotation;
 							car.SendMessage("BeforeGetObject",SendMessageOptions.DontRequireReceiver);
