@@ -207,7 +207,7 @@ public static class Program
 		LineCarControl car = player.AddComponent<LineCarControl>();
 		car.Body = Add(player.transform, "Body");
 		car.backCamera = Add(player.transform, "BackCamera").AddComponent<Camera>();
-		car.fullAudioSource = player.AddComponent<AudioSource>();
+		car.fuelAudioSource = player.AddComponent<AudioSource>();
 		foreach (CameraType type in Enum.GetValues(typeof(CameraType)))
 		{
 			new GameObject("Camera" + type).AddComponent<Camera>();

@@ -65,7 +65,7 @@ public class GameMgr
 	private float fuel = 0;
 	private float maxSpeed = 0;
 
-	public bool useFull=false;
+	public bool useFuel=false;
 	public float startPlayTime;
 	public bool over=false;
 
@@ -93,11 +93,11 @@ public class GameMgr
 
 		// Fuel drops by one unit per second of game time and can end slightly below zero on the
 		// last frame.
-		if (lineCarControl.useFull && lineCarControl.Fuel > 0)
+		if (lineCarControl.useFuel && lineCarControl.Fuel > 0)
 		{
 			lineCarControl.Fuel -= Time.deltaTime;
 
-			SingleMono<GameViewPresenter>.Instance.UpdateFull(lineCarControl.Fuel);
+			SingleMono<GameViewPresenter>.Instance.UpdateFuel(lineCarControl.Fuel);
 
 
 		}
@@ -186,25 +186,25 @@ public class GameMgr
 		SingleMono<OverViewPresenter>.Instance.UpdateOverInfo(carIcon, score, coins, PlayerManager.Instance.player.Score);
 	}
 
-	public void CarFull(bool b)
+	public void CarFuel(bool b)
 	{
-		lineCarControl.useFull = b;
+		lineCarControl.useFuel = b;
 
 		if (b)
 		{
 			if (lineCarControl.Fuel > 0)
 			{
-				lineCarControl.fullAudioSource.Play();
+				lineCarControl.fuelAudioSource.Play();
 			}
 			else
 			{
 				// With an empty tank, use is switched back off and no sound plays.
-				lineCarControl.useFull = false;
+				lineCarControl.useFuel = false;
 			}
 		}
 		else
 		{
-			lineCarControl.fullAudioSource.Stop();
+			lineCarControl.fuelAudioSource.Stop();
 		}
 	}
 

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// </summary>
 public class GameView : ViewMono<GameViewPresenter>
 {
-	Image imgFull;
+	Image imgFuel;
     protected override void InitPanel()
     {
         base.InitPanel();
@@ -19,7 +19,7 @@ public class GameView : ViewMono<GameViewPresenter>
 			listener.onDown = OnDown;
 			listener.onUp = OnUp;
 		}
-		imgFull = GetImage("imgFull");
+		imgFuel = GetImage("imgFull");
 	}
 
 	/// <summary>
@@ -121,10 +121,10 @@ public class GameView : ViewMono<GameViewPresenter>
 		UpdateText("txtMisson", string.Format("MISSION {0}", num));
 	}
 
-	public void UpdateImgFull(float f)
+	public void UpdateImgFuel(float f)
 	{
 		// Input is on a 0 to 10 scale. For example, 5 gives a half-filled gauge.
-		imgFull.fillAmount = f*0.1f;
+		imgFuel.fillAmount = f*0.1f;
 	}
 	protected override bool HandButton(GameObject btn)
 	{

@@ -26,9 +26,9 @@ public class GameViewPresenter : SingleMono<GameViewPresenter>
 		SwitchCam(currentCam);
 	}
 
-	public void UpdateFull(float f)
+	public void UpdateFuel(float f)
 	{
-		view.UpdateImgFull(f);
+		view.UpdateImgFuel(f);
 	}
 
 	/// <summary>
@@ -62,7 +62,7 @@ public class GameViewPresenter : SingleMono<GameViewPresenter>
 				car.brake = (bool)o;
 				break;
 			case GameViewEvent.Full:
-				GameMgr.Instance.CarFull((bool)o);
+				GameMgr.Instance.CarFuel((bool)o);
 				break;
 			case GameViewEvent.Horn:
 				if ((bool)o)

@@ -14,18 +14,18 @@ public class LineCarControl : MonoBehaviour
 	/// <summary>
 	/// The boost: while it is on and fuel is left, the car may pass MaxSpeed by half.
 	/// </summary>
-	public bool useFull;
+	public bool useFuel;
 
 	public bool left, right, throttle, brake, reversing;
 
 	public Camera backCamera;
-	public AudioSource fullAudioSource;
+	public AudioSource fuelAudioSource;
 	public GameObject Body;
 
 	void Update()
 	{
 		float step = Time.deltaTime * 10;
-		bool boost = useFull && Fuel > 0;
+		bool boost = useFuel && Fuel > 0;
 		if (throttle || boost)
 		{
 			CurrentSpeed += Acc * step;

@@ -39,14 +39,14 @@ public class RaceTests : Host
 		Run("press btnThrottleW", "run 200", "press btnFull", "run 100");
 		Assert.True(car.CurrentSpeed > car.MaxSpeed);
 		Assert.Contains("imgFull: 0.6", Run("show"));
-		Assert.True(car.fullAudioSource.isPlaying);
+		Assert.True(car.fuelAudioSource.isPlaying);
 		Run("release btnFull", "run 1");
 		Assert.Equal(car.MaxSpeed, car.CurrentSpeed);
-		Assert.False(car.fullAudioSource.isPlaying);
+		Assert.False(car.fuelAudioSource.isPlaying);
 
 		car.Fuel = 0;
 		Run("press btnFull", "run 10");
-		Assert.False(car.useFull);
+		Assert.False(car.useFuel);
 		Assert.Equal(car.MaxSpeed, car.CurrentSpeed);
 	}
 
