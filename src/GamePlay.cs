@@ -22,7 +22,7 @@ public class GamePlay : SingleMono<GamePlay>
 	void Start()
 	{
 		GameMgr.Instance.InitPlayer();
-		spawnParent.play = lineCarControl.gameObject;
+		spawnParent.playerObj = lineCarControl.gameObject;
 		spawnParent.player = lineCarControl;
 		spawnParent.SpawnCar();
 	}

@@ -4,7 +4,7 @@ public class SpawnParent : MonoBehaviour {
 	public GameObject prefabPoliceCar;
 	public Transform startPoint;
 	[HideInInspector]
-	public GameObject play;
+	public GameObject playerObj;
 	[HideInInspector]
 	public LineCarControl player;
 	public GameObject[] spawnCars;
@@ -29,7 +29,7 @@ public class SpawnParent : MonoBehaviour {
 
 	void FixedUpdate () {
 		// Keeps the spawner parent 200 units ahead of the player along z, with its own x and y.
-		temp.z = play.transform.position.z + 200;
+		temp.z = playerObj.transform.position.z + 200;
 		transform.position = temp;
 		if (null == policeCarObj || !policeCarObj.activeSelf)
 		{
@@ -49,7 +49,7 @@ public class SpawnParent : MonoBehaviour {
 		{
 			// A police car more than 150 units behind the player is deactivated so it can be
 			// reused.
-			if (play.transform.position.z - policeCarObj.transform.position.z > 150)
+			if (playerObj.transform.position.z - policeCarObj.transform.position.z > 150)
 			{
 				policeCarObj.SetActive(false);
 			}
@@ -60,14 +60,14 @@ public class SpawnParent : MonoBehaviour {
 	{
 		if (null == policeCarObj)
 		{
-			policeCarObj = Instantiate(prefabPoliceCar, play.transform.position - new Vector3(0, 0, 30), play.transform.rotation);
+			policeCarObj = Instantiate(prefabPoliceCar, playerObj.transform.position - new Vector3(0, 0, 30), playerObj.transform.rotation);
 			policeCarObj.GetComponent<CarPolice>().init(startPoint);
 		}else
 		{
 			policeCarObj.SetActive(true);
 		}
 		// Runs on every call, so a reused police car also reappears 30 units behind the player.
-		policeCarObj.transform.position = play.transform.position - new Vector3(0, 0, 30);
+		policeCarObj.transform.position = playerObj.transform.position - new Vector3(0, 0, 30);
 		
 	}
 
